@@ -44,7 +44,7 @@ namespace WpfXamMaskedEditBindingTest {
             decimal? decVal = TypeConvertUtils.ToNullableDecimal(value);
             if (decVal.HasValue) { 
                 // Worked example: 3660.5 gives hours 1, leaving 60.5, then minutes 1, leaving 0.5,
-                // shown as "001:01:00".
+                // shown as "001:01:00.5".
                 decimal decHolder = decVal.Value;
                 string hours, minutes, secondsAndFrac;
                 hours = "000";
@@ -64,9 +64,9 @@ namespace WpfXamMaskedEditBindingTest {
                     minutes = minutesVal.ToString("00");
                     decHolder = decHolder - minutesVal*60;
                 } 
-                // The "00" format rounds away any fraction, so 0.5 seconds appears as "00" and
-                // 59.6 seconds appears as "60".
-                secondsAndFrac = decHolder.ToString("00");
+                // Whole seconds take two digits and any fraction follows, so 59.6 seconds appears
+                // as "59.6" and reads back as the same value.
+                secondsAndFrac = decHolder.ToString("00.############################");
                 retVal = hours + 
                     _timeSeparator + minutes + 
                     _timeSeparator + secondsAndFrac;
