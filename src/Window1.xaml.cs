@@ -66,7 +66,7 @@ namespace WpfXamMaskedEditBindingTest {
         private void Button_Click_1(object sender, RoutedEventArgs e) {
             // A boxed decimal, so the raw type row shows System.Decimal when the value is set from
             // code.
-            _foo.Value = (object)100M;
+            _foo.Value = 100M;
         }
     }
 }
